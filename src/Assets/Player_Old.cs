@@ -72,7 +72,7 @@ public class Player : MonoBehaviour
         RaycastHit[] ray = Physics.RaycastAll(
         new Vector3(transform.position.x, transform.position.y + 1.6f, transform.position.z), Vector3.down, 10);
 
-        Vector3 hit = new Vector3(0, 0, 0);
+        Vector3 hit = transform.position;
 
         for (int i = 0; i < ray.Length; i++)
         {
