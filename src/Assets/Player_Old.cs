@@ -8,12 +8,12 @@ public class Player : MonoBehaviour
     private Vector3 startMousePosition;
     private Vector3 startEulerAngles;
     private float realTime;
-    private GameObject player;
+    private GameObject fallbackObjects;
     private GameObject direction;
 
     private void Start()
     {
-        player = GameObject.Find("FallbackObjects");
+        fallbackObjects = GameObject.Find("FallbackObjects");
         direction = GameObject.Find("Direction");
     }
 
