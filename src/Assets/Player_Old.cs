@@ -60,9 +60,8 @@ public class Player : MonoBehaviour
 
         float closestDist = 0;
 
-        float realDeltaTime = Time.realtimeSinceStartup;
-        float realNewTime = realDeltaTime;
-        realDeltaTime = realDeltaTime - realTime;
+        float realNewTime = Time.realtimeSinceStartup;
+        float realDeltaTime = realNewTime - realTime;
         realTime = realNewTime;
 
         Vector3 moveVelocity = new Vector3(xAxis, yAxis, zAxis) * currentSpeed * realDeltaTime;
